@@ -2,6 +2,23 @@ namespace GALVERIO
 {
     using System.Runtime.InteropServices;
 
+    //interfaccia COM delle proprieta di B2BAZIENDA
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _ICLS_B2BAZIENDA
+    {
+        string PartitaIva { get; set; }
+        string CodiceFiscale { get; set; }
+        string RagioneSociale { get; set; }
+        string Tipologia { get; set; }
+        System.DateTime Azienda_DataUltimaModifica { get; set; }
+        string Azienda_Sede_Indirizzo { get; set; }
+        string Azienda_Sede_Citta { get; set; }
+        string Azienda_Sede_Nazione { get; set; }
+        string Azienda_Sede_Provincia { get; set; }
+        string Azienda_Sede_Cap { get; set; }
+        MGCLS_COLLECTIONS Azienda_Uffici { get; set; }
+    }
+
     #if NETCF
     #else
         [System.Runtime.InteropServices.ComVisible(true)]

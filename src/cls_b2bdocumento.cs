@@ -2,6 +2,35 @@ namespace GALVERIO
 {
     using System.Runtime.InteropServices;
 
+    //interfaccia COM delle proprieta di B2BDOCUMENTO
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _ICLS_B2BDOCUMENTO
+    {
+        string TrasmitterId { get; set; }
+        string SenderId { get; set; }
+        string SenderName { get; set; }
+        string RecipientId { get; set; }
+        string HubId { get; set; }
+        string FlowType { get; set; }
+        string StatusName { get; set; }
+        string StatusDescr { get; set; }
+        string StatusNameCCT { get; set; }
+        System.DateTime StatusDate { get; set; }
+        System.DateTime StatusDateCCT { get; set; }
+        byte[] Content { get; set; }
+        string FileName { get; set; }
+        string FileType { get; set; }
+        long FileSize { get; set; }
+        System.DateTime FileDocData { get; set; }
+        string FileDocNum { get; set; }
+        string SdiId { get; set; }
+        string BatchId { get; set; }
+        System.DateTime DataConsegna { get; set; }
+        string ErrorReason { get; set; }
+        string Response { get; set; }
+        string XML { get; set; }
+    }
+
     #if NETCF
     #else
         [System.Runtime.InteropServices.ComVisible(true)]

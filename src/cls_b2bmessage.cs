@@ -2,6 +2,22 @@ namespace GALVERIO
 {
     using System.Runtime.InteropServices;
 
+    //interfaccia COM delle proprieta di B2BMESSAGE
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _ICLS_B2BMESSAGE
+    {
+        string IdSdi { get; set; }
+        string HubId { get; set; }
+        string Id { get; set; }
+        byte[] Content { get; set; }
+        string Name { get; set; }
+        string FileName { get; set; }
+        string Description { get; set; }
+        string Type { get; set; }
+        long TimeStamp { get; set; }
+        long Size { get; set; }
+    }
+
     #if NETCF
     #else
         [System.Runtime.InteropServices.ComVisible(true)]

@@ -1,6 +1,34 @@
 namespace GALVERIO
 {
     using System.Runtime.InteropServices;
+    //interfaccia COM delle proprieta di B2BRECEIPT
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _ICLS_B2BRECEIPT
+    {
+        string trasmitterid { get; set; }
+        string hubId { get; set; }
+        string StatusHubTimeStamp { get; set; }
+        string StatusHubName { get; set; }
+        string lastTimestamp { get; set; }
+        string ownerId { get; set; }
+        string fileName { get; set; }
+        string transmitterId { get; set; }
+        string senderId { get; set; }
+        string vatNumber { get; set; }
+        string fiscalCode { get; set; }
+        string annotation { get; set; }
+        string packageId { get; set; }
+        string batchId { get; set; }
+        string appName { get; set; }
+        string format { get; set; }
+        string deviceId { get; set; }
+        string deviceType { get; set; }
+        long progressiveId { get; set; }
+        string collectionDateTime { get; set; }
+        string xsd { get; set; }
+        long totalAmount { get; set; }
+    }
+
     #if NETCF
     #else
         [System.Runtime.InteropServices.ComVisible(true)]

@@ -2,6 +2,23 @@ namespace GALVERIO
 {
     using System.Runtime.InteropServices;
 
+    //interfaccia COM delle proprieta di B2BUFFICIO
+    [ComVisible(true), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface _ICLS_B2BUFFICIO
+    {
+        string IDUfficio { get; set; }
+        string Descrizione { get; set; }
+        string IDAzienda { get; set; }
+        System.DateTime DataUltimaModifica { get; set; }
+        string Sede_Indirizzo { get; set; }
+        string Sede_Citta { get; set; }
+        string Sede_Nazione { get; set; }
+        string Sede_Provincia { get; set; }
+        string Sede_Cap { get; set; }
+        bool Active { get; set; }
+        bool Deleted { get; set; }
+    }
+
     #if NETCF
     #else
         [System.Runtime.InteropServices.ComVisible(true)]

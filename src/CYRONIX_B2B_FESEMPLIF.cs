@@ -1,0 +1,4 @@
+//namespace importato da GALVERIO.cs
+namespace CYRONIX_B2B_FESEMPLIF
+{
+}
