@@ -63,5 +63,16 @@ public sealed class HubFixture : IDisposable
         return hubId;
     }
 
+    public static string[] HubIds(MGCLS_COLLECTIONS documenti) =>
+        Enumerable.Range(0, documenti.Count).Select(i => ((MGCLS_B2BDOCUMENTO)documenti.Item(i)).HubId).ToArray();
+
+    public static (string Hub, string Ext, string ExtDescription) Status(MGCLS_B2BWS ws, string hubId)
+    {
+        string hubTime = "", hubDescription = "", hubStatus = "", extTime = "", extId = "", extStatus = "", extDescription = "", error = "";
+        ws.FileStatus(hubId, ref hubTime, ref hubDescription, ref hubStatus, ref extTime, ref extId, ref extStatus, ref extDescription, ref error);
+        Assert.Equal("", error);
+        return (hubStatus, extStatus, extDescription);
+    }
+
     public void Dispose() => app.StopAsync().GetAwaiter().GetResult();
 }
