@@ -273,7 +273,8 @@ namespace GALVERIO
             if (aziende == null) return;
             ElencoAziende = new MGCLS_COLLECTIONS();
             //un ufficio e' un'azienda il cui parentId e' l'id della sua azienda
-            foreach (Company c in aziende.Where(a => a.parentId == null))
+            Company[] sedi = aziende.Where(a => a.parentId == null).ToArray();
+            foreach (Company c in sedi)
             {
                 Address2 sede = Sede(c);
                 MGCLS_B2BAZIENDA azienda = new MGCLS_B2BAZIENDA
@@ -296,7 +297,7 @@ namespace GALVERIO
                 }
                 ElencoAziende.Add(azienda);
             }
-            AziendeID = aziende.Where(a => a.parentId == null).Select(a => a.id).ToArray();
+            AziendeID = sedi.Select(a => a.id).ToArray();
         }
 
         public void UploadFile(string Flow, string FilePath, string FileName,

@@ -64,9 +64,10 @@ namespace B2BHub
             app.MapPost("/invoices", (JsonObject body, HttpContext ctx) =>
             {
                 string content = (string)body["content"], senderId = (string)body["senderId"];
+                var sender = Company(senderId);
                 var subErrors = new List<object>();
                 if (string.IsNullOrEmpty(content)) subErrors.Add(SubError("content", content, "il contenuto non puo' essere vuoto"));
-                if (Company(senderId) == null) subErrors.Add(SubError("senderId", senderId, "mittente sconosciuto sull'hub"));
+                if (sender == null) subErrors.Add(SubError("senderId", senderId, "mittente sconosciuto sull'hub"));
                 if (subErrors.Count > 0) return Error(400, "Documento non valido", subErrors.ToArray());
                 byte[] bytes = Convert.FromBase64String(content);
                 var doc = new Doc { Upload = body, Content = content, Size = bytes.Length };
@@ -82,8 +83,8 @@ namespace B2BHub
                     //a hubId in the body replaces that document: the retry
                     doc.HubId = body["hubId"] != null && docs.ContainsKey((string)body["hubId"]) ? (string)body["hubId"] : Guid.NewGuid().ToString();
                     doc.SdiId = (++sdiCounter).ToString();
-                    doc.SdiFile = $"IT{(string)Company(senderId)["identifier"]?["vatNumber"]}_{doc.SdiId}.xml";
-                    doc.SenderName = (string)Company(senderId)["details"]?["description"];
+                    doc.SdiFile = $"IT{(string)sender["identifier"]?["vatNumber"]}_{doc.SdiId}.xml";
+                    doc.SenderName = (string)sender["details"]?["description"];
                     doc.RecipientName = (string)Company((string)body["recipientId"])?["details"]?["description"];
                     string appName = ctx.Request.Headers["ApplicationVersion"];
                     doc.AddHub("UPLOADED", "Documento caricato sull'hub", "HUB", appName);
