@@ -114,25 +114,23 @@ namespace B2BHub
                 });
             });
 
-            app.MapGet("/invoices/{hubId}", (string hubId) =>
+            //runs act on the document, or answers 404 when the hub does not hold it
+            IResult WithDoc(string hubId, Func<Doc, IResult> act)
             {
-                lock (docs)
-                {
-                    if (!docs.TryGetValue(hubId, out var d)) return NotFound(hubId);
-                    var detail = d.Item();
-                    detail["messages"] = Array(d.Messages);
-                    detail["currentStatus"] = d.Hub.Last().DeepClone();
-                    detail["status"] = new JsonObject { ["HUB"] = Array(d.Hub), ["SDI"] = Array(d.Sdi) };
-                    return Results.Json(detail);
-                }
-            });
+                lock (docs) return docs.TryGetValue(hubId, out var d) ? act(d) : NotFound(hubId);
+            }
 
-            app.MapGet("/invoices/{hubId}/messages/{notificationId}", (string hubId, string notificationId) =>
+            app.MapGet("/invoices/{hubId}", (string hubId) => WithDoc(hubId, d =>
             {
-                lock (docs)
-                    return docs.TryGetValue(hubId, out var d) && d.MessageContent.TryGetValue(notificationId, out var xml)
-                        ? Results.Text(xml, "application/xml") : NotFound(hubId + "/" + notificationId);
-            });
+                var detail = d.Item();
+                detail["messages"] = Array(d.Messages);
+                detail["currentStatus"] = d.Hub.Last().DeepClone();
+                detail["status"] = new JsonObject { ["HUB"] = Array(d.Hub), ["SDI"] = Array(d.Sdi) };
+                return Results.Json(detail);
+            }));
+
+            app.MapGet("/invoices/{hubId}/messages/{notificationId}", (string hubId, string notificationId) => WithDoc(hubId, d =>
+                d.MessageContent.TryGetValue(notificationId, out var xml) ? Results.Text(xml, "application/xml") : NotFound(hubId + "/" + notificationId)));
 
             app.MapPost("/invoices/download", ([FromBody] string[] hubIds) =>
             {
@@ -140,26 +138,26 @@ namespace B2BHub
                     return hubIds.Where(docs.ContainsKey).Select(id => new { hubId = id, fileName = (string)docs[id].Upload["fileName"], content = docs[id].Content }).ToList();
             });
 
-            IResult Outcome(string hubId, string status, string description, string outcome, HttpContext ctx)
+            //the recipient's outcome: a new ext (SDI) status and, for accept and reject, a message
+            IResult Outcome(string hubId, string status, string description, string outcome) => WithDoc(hubId, d =>
             {
-                lock (docs)
-                {
-                    if (!docs.TryGetValue(hubId, out var d)) return NotFound(hubId);
-                    if (status == null) d.AddHub("CCT_UPLOADED", description, "CCT", ctx.Request.Headers["ApplicationVersion"]);
-                    else d.AddSdi(status, description);
-                    if (outcome != null) d.AddMessage(outcome, description);
-                    return Results.Ok();
-                }
-            }
-            app.MapPost("/invoices/{hubId}/confirm", (string hubId, HttpContext ctx) =>
-                Outcome(hubId, "AUTHORIZING_UPLOAD_FOR_OTHER_RECIPIENT", "Download confermato dal destinatario", null, ctx));
-            app.MapPost("/invoices/{hubId}/accept", (string hubId, HttpContext ctx) =>
-                Outcome(hubId, "ACCEPTED_RESPONSE_UPLOADED", "Accettazione", "EC01", ctx));
-            app.MapPost("/invoices/{hubId}/reject", (string hubId, JsonObject body, HttpContext ctx) =>
-                Outcome(hubId, "REJECTED_RESPONSE_UPLOADED", (string)body["description"], "EC02", ctx));
-            app.MapPost("/invoices/{hubId}/cct", (string hubId, JsonObject body, HttpContext ctx) =>
-                Outcome(hubId, null, $"Inviato in conservazione: registrazione {body["registrationNumber"]} del "
-                        + $"{DateTimeOffset.FromUnixTimeMilliseconds((long)body["registrationDate"]):yyyy-MM-dd}, esercizio {body["fiscalYear"]}", null, ctx));
+                d.AddSdi(status, description);
+                if (outcome != null) d.AddMessage(outcome, description);
+                return Results.Ok();
+            });
+            app.MapPost("/invoices/{hubId}/confirm", (string hubId) =>
+                Outcome(hubId, "AUTHORIZING_UPLOAD_FOR_OTHER_RECIPIENT", "Download confermato dal destinatario", null));
+            app.MapPost("/invoices/{hubId}/accept", (string hubId) =>
+                Outcome(hubId, "ACCEPTED_RESPONSE_UPLOADED", "Accettazione", "EC01"));
+            app.MapPost("/invoices/{hubId}/reject", (string hubId, JsonObject body) =>
+                Outcome(hubId, "REJECTED_RESPONSE_UPLOADED", (string)body["description"], "EC02"));
+            app.MapPost("/invoices/{hubId}/cct", (string hubId, JsonObject body, HttpContext ctx) => WithDoc(hubId, d =>
+            {
+                d.AddHub("CCT_UPLOADED", $"Inviato in conservazione: registrazione {body["registrationNumber"]} del "
+                         + $"{DateTimeOffset.FromUnixTimeMilliseconds((long)body["registrationDate"]):yyyy-MM-dd}, esercizio {body["fiscalYear"]}",
+                         "CCT", ctx.Request.Headers["ApplicationVersion"]);
+                return Results.Ok();
+            }));
 
             app.MapGet("/receipts", (string ownerId, long? fromTimestamp) =>
                 receipts.Where(r => Match(r, "ownerId", ownerId) && (fromTimestamp == null || (long)r["lastTimestamp"] >= fromTimestamp))
