@@ -578,7 +578,7 @@ namespace GALVERIO
             do
             {
                 InvoicesListDto pagina = Send(metodo, Method.GET, "invoices", null, ref error,
-                                              r => new RestSharp.Serialization.Json.JsonSerializer().Deserialize<InvoicesListDto>(r),
+                                              r => JsonConvert.DeserializeObject<InvoicesListDto>(r.Content),
                                               filtri.Concat(new[] { "continuationToken", continuation }).ToArray());
                 if (pagina == null) return null;
                 if (pagina.Embedded != null) elenco.AddRange(pagina.Embedded.invoiceList);

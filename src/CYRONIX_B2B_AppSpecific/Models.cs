@@ -557,7 +557,7 @@ public class Notifications
 public class InvoicesListDto
 {
     [DataMember(EmitDefaultValue = false, Name = "_embedded")]
-    [Newtonsoft.Json.JsonProperty(PropertyName = "Embedded")]
+    [Newtonsoft.Json.JsonProperty(PropertyName = "_embedded")]
     public Embedded Embedded { get; set; }
 
     [DataMember(EmitDefaultValue = false, Name = "page")]
@@ -565,7 +565,7 @@ public class InvoicesListDto
     public Page Page { get; set; }
 
     [DataMember(EmitDefaultValue = false, Name = "_links")]
-    [Newtonsoft.Json.JsonProperty(PropertyName = "links")]
+    [Newtonsoft.Json.JsonProperty(PropertyName = "_links")]
     public links links { get; set; }
 }
 [DataContract]
