@@ -14,7 +14,7 @@ public class ResponseErrorDto
 public class subErrors
 {
     public string @object { get; set; }
-    public string @field { get; set; }
+    public string field { get; set; }
     public string rejectedValue { get; set; }
     public string message { get; set; }
 }
