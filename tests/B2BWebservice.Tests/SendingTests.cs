@@ -124,14 +124,14 @@ public class SendingTests(HubFixture hub) : IClassFixture<HubFixture>
         string error = "";
         string[] ids = [HubFixture.Upload(ws, "AZ-C", "AZ-A", "O-1", ref error)];
         bool active = false, passive = true, rejected = true;
-        DateTime attive = default, passive_ = default, respinte = default;
-        ws.CompanyOverview("AZ-C", ref active, ref passive, ref rejected, ref attive, ref passive_, ref respinte, ref error);
+        DateTime dataAttive = default, dataPassive = default, dataRespinte = default;
+        ws.CompanyOverview("AZ-C", ref active, ref passive, ref rejected, ref dataAttive, ref dataPassive, ref dataRespinte, ref error);
         Assert.Equal((true, false, false, ""), (active, passive, rejected, error));
-        Assert.True(attive > DateTime.UtcNow.AddMinutes(-1));
+        Assert.True(dataAttive > DateTime.UtcNow.AddMinutes(-1));
 
         ws.RejectFile(ref ids, "non dovuta", ref error);
-        ws.CompanyOverview("AZ-C", ref active, ref passive, ref rejected, ref attive, ref passive_, ref respinte, ref error);
+        ws.CompanyOverview("AZ-C", ref active, ref passive, ref rejected, ref dataAttive, ref dataPassive, ref dataRespinte, ref error);
         Assert.True(rejected);
-        Assert.Equal(attive, respinte);
+        Assert.Equal(dataAttive, dataRespinte);
     }
 }
